@@ -54,8 +54,7 @@ public class GRACZ : MonoBehaviour
 
         if(collision.tag == "luckyblock")
         {
-            // Destroys the first object found with this tag, which may not be the one touched.
-            Destroy(GameObject.FindWithTag("luckyblock"));
+            Destroy(collision.gameObject);
             dodajhp();
 
         }
