@@ -21,8 +21,7 @@ namespace UnityEngine
 
         public static void Destroy(GameObject o) => o.zniszczony = true;
 
-        public static T FindObjectOfType<T>() where T : Component =>
-            Silnik.scena.Where(o => o.active && !o.zniszczony).Select(o => o.GetComponent<T>()).FirstOrDefault(k => k != null);
+        public static T FindObjectOfType<T>() where T : Component => Silnik.Komponenty<T>().FirstOrDefault();
 
         public static GameObject Instantiate(GameObject o)
         {
@@ -284,10 +283,11 @@ namespace UnityEngine
         static object Wyslij(MonoBehaviour m, string nazwa, params object[] argumenty) =>
             m.GetType().GetMethod(nazwa, wszystkie)?.Invoke(m, argumenty);
 
-        static List<T> Komponenty<T>() => scena.Where(o => o.active).Select(o => o.GetComponent<T>()).Where(k => k != null).ToList();
+        static IEnumerable<GameObject> Aktywne() => scena.ToList().Where(o => o.active && !o.zniszczony);
 
-        static IEnumerable<MonoBehaviour> Skrypty() =>
-            scena.ToList().Where(o => o.active && !o.zniszczony).SelectMany(o => o.komponenty.OfType<MonoBehaviour>().ToList());
+        public static List<T> Komponenty<T>() => Aktywne().Select(o => o.GetComponent<T>()).Where(k => k != null).ToList();
+
+        static IEnumerable<MonoBehaviour> Skrypty() => Aktywne().SelectMany(o => o.komponenty.OfType<MonoBehaviour>().ToList());
 
         static void Wyslij(GameObject o, string nazwa, params object[] argumenty)
         {
